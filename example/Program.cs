@@ -27,3 +27,22 @@ Show("empty selection", new Selection());
 Show("entity and its child", new Selection(track, child));
 Show("grandchild", new Selection(grandchild));
 Show("entity and a line", new Selection(track, line));
+
+// The module: a JSON array built through Module7, its size and a comparison of its elements.
+unsafe
+{
+    Autodesk.ADPDesktopSDK.JsonValue array = default;
+    Autodesk.ADPDesktopSDK.JsonValue seven = default;
+
+    Module7.SetJsonInt(Module7.GetJsonElement(&array, 0), 7);
+    fixed (byte* text = "seven\0"u8)
+    {
+        Module7.SetJsonString(Module7.GetJsonElement(&array, 1), (sbyte*)text);
+        Module7.SetJsonString(&seven, (sbyte*)text);
+    }
+    Console.WriteLine($"JSON array [7, \"seven\"] has size {Module7.GetJsonSize(&array)}");
+    Console.WriteLine($"inserting \"seven\" again with bUnique finds it at index {Module7.InsertJsonValue(&array, &seven, -1, true)}; size {Module7.GetJsonSize(&array)}");
+    Console.WriteLine($"7 compared with \"seven\": {Module7.CompareJsonValues(Module7.GetJsonElement(&array, 0), &seven)}");
+    Module7.FreeJsonValue(&seven);
+    Module7.FreeJsonValue(&array);
+}

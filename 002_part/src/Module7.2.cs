@@ -1,22 +1,23 @@
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Security;
 using Autodesk.ADPDesktopSDK.Facet;
 
 internal partial class Module7
 {
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport("libc.so.6", EntryPoint = "free")]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void delete(void* ptr, ulong size);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport("libc.so.6", EntryPoint = "free")]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void xle(void* block);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport("libc.so.6", EntryPoint = "free")]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void xle(void* block, ulong size);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport("libc.so.6", EntryPoint = "free")]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void delete(void* ptr);
 

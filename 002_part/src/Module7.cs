@@ -14,7 +14,7 @@ internal unsafe partial class Module7
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsManagerEmpty(Autodesk.ADPDesktopSDK.LibraryPathManager* a)
     {
-        return *(long*)a != 0;
+        return *(long*)a == 0;
     }
 
     internal static void AssignEntryPath(Autodesk.ADPDesktopSDK.ADPLibraryManager.ADPLibraryEntry* a, Autodesk.ADPDesktopSDK.Path* path)
