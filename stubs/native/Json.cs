@@ -94,7 +94,7 @@ internal unsafe partial class Module7
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool qvs(ulong impl)
     {
-        // Only an object is one, and the module builds none.
+        // True only for a JSON object, and the module builds none.
         return false;
     }
 
