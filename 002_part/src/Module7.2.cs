@@ -1021,7 +1021,7 @@ internal partial class Module7
 	}
 
 	/// <summary>
-	/// Same rule as AssignVectorItemHandleIfDifferent: if the pointers are equal, the method
+	/// Same rule as AssignVectorHandleIfDifferent: if the pointers are equal, the method
 	/// returns before vkk releases storage that vjy would then read.
 	/// </summary>
 	internal static unsafe StdString* AssignVectorItemHandleIfDifferent(StdString* target, StdString* _Right)
