@@ -108,7 +108,7 @@ internal unsafe partial class Module7
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool CheckPathAttribute(Autodesk.ADPDesktopSDK.Path* a)
     {
-        return qrm((Autodesk.ADPDesktopSDK.Path*)a, (uint)cyx, 0);
+        return qrm(a, cyx, 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -120,7 +120,7 @@ internal unsafe partial class Module7
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool PathsNotEqual(Autodesk.ADPDesktopSDK.Path* p1, Autodesk.ADPDesktopSDK.Path* p2)
     {
-        return qpd((Autodesk.ADPDesktopSDK.Path*)p1, (Autodesk.ADPDesktopSDK.Path*)p2) != 0;
+        return qpd(p1, p2) != 0;
     }
 
     /// <summary>
@@ -213,7 +213,7 @@ internal unsafe partial class Module7
     {
         if (pLibrary != null)
         {
-            return (void*)GetProcAddress((HINSTANCE__*)pLibrary, functionName);
+            return GetProcAddress((HINSTANCE__*)pLibrary, functionName);
         }
         return null;
     }
@@ -224,7 +224,6 @@ internal unsafe partial class Module7
         {
             FreeLibrary((HINSTANCE__*)pLibrary);
         }
-        return;
     }
 
     /// <summary>
@@ -275,13 +274,13 @@ internal unsafe partial class Module7
 
     internal static sbyte ToLowerByte(Autodesk.ADPDesktopSDK.gq.__l2.nf* a, sbyte c)
     {
-        return (sbyte)tolower((int)c);
+        return (sbyte)tolower(c);
     }
 
     [return: MarshalAs(UnmanagedType.U2)]
     internal static char ToLowerChar(Autodesk.ADPDesktopSDK.gr.__l2.ng* a, [MarshalAs(UnmanagedType.U2)] char c)
     {
-        return (char)tolower((int)c);
+        return (char)tolower(c);
     }
 
     /// <summary>
@@ -354,7 +353,7 @@ internal unsafe partial class Module7
     /// </summary>
     internal static void RegisterStringExitHook()
     {
-        _atexit_m((delegate*<void>)(&qvu));
+        _atexit_m(&qvu);
     }
 
     internal static Autodesk.ADPDesktopSDK.JsonValue* ConvertToJson(StdJsonConverter* a, Autodesk.ADPDesktopSDK.JsonValue* b)
@@ -365,7 +364,7 @@ internal unsafe partial class Module7
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool ContainsKey(Autodesk.ADPDesktopSDK.JsonValueImpl* a, StdString* inStr)
     {
-        return qxo(inStr, (Autodesk.ADPDesktopSDK.JsonValueImpl*)a);
+        return qxo(inStr, a);
     }
 
     /// <summary>
@@ -407,7 +406,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x58);
+                delete(memory, 0x58);
             }
         }
         *(long*)a = (long)impl;
@@ -437,7 +436,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x58);
+                delete(memory, 0x58);
             }
         }
         *(long*)a = (long)impl;
@@ -467,7 +466,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x58);
+                delete(memory, 0x58);
             }
         }
         *(long*)a = (long)impl;
@@ -497,7 +496,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x58);
+                delete(memory, 0x58);
             }
         }
         *(long*)a = (long)impl;
@@ -527,7 +526,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x58);
+                delete(memory, 0x58);
             }
         }
         *(long*)a = (long)impl;
@@ -564,7 +563,7 @@ internal unsafe partial class Module7
             {
                 if (!constructed)
                 {
-                    delete((void*)memory, 0x58);
+                    delete(memory, 0x58);
                 }
             }
             *(long*)a = (long)impl;
@@ -605,7 +604,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x58);
+                delete(memory, 0x58);
             }
         }
         *(long*)a = (long)impl;
@@ -635,7 +634,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x58);
+                delete(memory, 0x58);
             }
         }
         *(long*)a = (long)impl;
@@ -651,7 +650,7 @@ internal unsafe partial class Module7
         Autodesk.ADPDesktopSDK.JsonValueImpl* impl;
         bool constructed = false;
 
-        FreeJsonValue((Autodesk.ADPDesktopSDK.JsonValue*)a);
+        FreeJsonValue(a);
         memory = (Autodesk.ADPDesktopSDK.JsonValueImpl*)@new(0x58);
         try
         {
@@ -669,11 +668,10 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x58);
+                delete(memory, 0x58);
             }
         }
         *(long*)a = (long)impl;
-        return;
     }
 
     /// <summary>
@@ -721,7 +719,7 @@ internal unsafe partial class Module7
             {
                 if (!constructed)
                 {
-                    delete((void*)memory, 0x58);
+                    delete(memory, 0x58);
                 }
             }
             *(long*)a = (long)impl;
@@ -885,11 +883,10 @@ internal unsafe partial class Module7
             if (impl != null)
             {
                 qvr(impl);
-                delete((void*)impl, 0x58);
+                delete(impl, 0x58);
             }
         }
         *(long*)a = 0;
-        return;
     }
 
     /// <summary>
@@ -897,18 +894,17 @@ internal unsafe partial class Module7
     /// </summary>
     internal static void* DestroyJsonImpl(Autodesk.ADPDesktopSDK.JsonValueImpl* a, uint flags)
     {
-        qvr((Autodesk.ADPDesktopSDK.JsonValueImpl*)a);
+        qvr(a);
         if ((flags & 1) != 0)
         {
-            delete((void*)a, 0x58);
+            delete(a, 0x58);
         }
-        return (void*)a;
+        return a;
     }
 
     internal static void ClearJsonValue(Autodesk.ADPDesktopSDK.JsonValue* a)
     {
-        FreeJsonValue((Autodesk.ADPDesktopSDK.JsonValue*)a);
-        return;
+        FreeJsonValue(a);
     }
 
     internal static void ReleaseRapidJsonDocument(RapidJsonDocument* a)
@@ -918,27 +914,27 @@ internal unsafe partial class Module7
 
     internal static void RegisterShutdownHook()
     {
-        _atexit_m((delegate*<void>)(&qxy));
+        _atexit_m(&qxy);
     }
 
     internal static void RegisterCleanupHook()
     {
-        _atexit_m((delegate*<void>)(&qya));
+        _atexit_m(&qya);
     }
 
     internal static void RegisterFinalizeHook()
     {
-        _atexit_m((delegate*<void>)(&qyc));
+        _atexit_m(&qyc);
     }
 
     internal static Autodesk.ADPDesktopSDK.LibraryMessageSender* GetDefaultMessageSender()
     {
-        return (Autodesk.ADPDesktopSDK.LibraryMessageSender*)qxr();
+        return qxr();
     }
 
     internal static Autodesk.ADPDesktopSDK.LibraryMessageSender* GetSecondaryMessageSender()
     {
-        return (Autodesk.ADPDesktopSDK.LibraryMessageSender*)qxs();
+        return qxs();
     }
 
     /// <summary>
@@ -946,9 +942,9 @@ internal unsafe partial class Module7
     /// </summary>
     internal static void ReleaseMessageSenders()
     {
-        qon((Autodesk.ADPDesktopSDK.LibraryMessageSender*)qxs());
-        qon((Autodesk.ADPDesktopSDK.LibraryMessageSender*)qxr());
-        qon((Autodesk.ADPDesktopSDK.LibraryMessageSender*)qxt());
+        qon(qxs());
+        qon(qxr());
+        qon(qxt());
     }
 
     /// <summary>
@@ -969,7 +965,7 @@ internal unsafe partial class Module7
                 CloseHandle(hObject);
             }
             *(long*)mutex = 0;
-            delete((void*)mutex, 0x18);
+            delete(mutex, 0x18);
         }
         *(long*)a = 0;
     }
@@ -989,9 +985,9 @@ internal unsafe partial class Module7
         *(long*)a = 0;
         if ((flags & 1) != 0)
         {
-            delete((void*)a, 0x18);
+            delete(a, 0x18);
         }
-        return (void*)a;
+        return a;
     }
 
     /// <summary>
@@ -1032,9 +1028,9 @@ internal unsafe partial class Module7
         FreeJsonValue(a);
         if ((flags & 1) != 0)
         {
-            delete((void*)a, 0x8);
+            delete(a, 0x8);
         }
-        return (void*)a;
+        return a;
     }
 
     /// <summary>
@@ -1064,7 +1060,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x28);
+                delete(memory, 0x28);
             }
         }
         return (Autodesk.ADPDesktopSDK.Facet.Base*)clone;
@@ -1093,7 +1089,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x20);
+                delete(memory, 0x20);
             }
         }
         return (Autodesk.ADPDesktopSDK.Facet.Base*)clone;
@@ -1122,7 +1118,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x20);
+                delete(memory, 0x20);
             }
         }
         return (Autodesk.ADPDesktopSDK.Facet.Base*)clone;
@@ -1151,7 +1147,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x28);
+                delete(memory, 0x28);
             }
         }
         return (Autodesk.ADPDesktopSDK.Facet.Base*)clone;
@@ -1180,7 +1176,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x20);
+                delete(memory, 0x20);
             }
         }
         return (Autodesk.ADPDesktopSDK.Facet.Base*)clone;
@@ -1209,7 +1205,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x20);
+                delete(memory, 0x20);
             }
         }
         return (Autodesk.ADPDesktopSDK.Facet.Base*)clone;
@@ -1238,7 +1234,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x20);
+                delete(memory, 0x20);
             }
         }
         return (Autodesk.ADPDesktopSDK.Facet.Base*)clone;
@@ -1267,7 +1263,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x20);
+                delete(memory, 0x20);
             }
         }
         return (Autodesk.ADPDesktopSDK.Facet.Base*)clone;
@@ -1296,7 +1292,7 @@ internal unsafe partial class Module7
         {
             if (!constructed)
             {
-                delete((void*)memory, 0x20);
+                delete(memory, 0x20);
             }
         }
         return (Autodesk.ADPDesktopSDK.Facet.Base*)clone;
