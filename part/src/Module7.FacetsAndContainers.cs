@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using Autodesk.ADPDesktopSDK.Facet;
@@ -113,7 +112,7 @@ internal partial class Module7
 		{
 			delete(list, 16uL);
 		}
-		return (void*)list;
+		return list;
 	}
 
 
@@ -435,9 +434,9 @@ internal partial class Module7
 	}
 
 
-	internal unsafe static Autodesk.ADPDesktopSDK.LibraryMessageSender* GetLibraryMessageSender()
+	internal static unsafe Autodesk.ADPDesktopSDK.LibraryMessageSender* GetLibraryMessageSender()
 	{
-		return (Autodesk.ADPDesktopSDK.LibraryMessageSender*)qxt();
+		return qxt();
 	}
 
 	/// <summary>
@@ -446,8 +445,7 @@ internal partial class Module7
 	/// </summary>
 	internal static unsafe void RegisterExitHandler()
 	{
-		delegate*<void> p = &rdh;
-		_atexit_m(p);
+		_atexit_m(&rdh);
 	}
 
 	/// <summary>
@@ -534,16 +532,7 @@ internal partial class Module7
 	/// </summary>
 	internal static unsafe bool HasOptionalFlagValue(StlOptionalFlag* optional)
 	{
-		int result;
-		if (*(long*)optional != 0L)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return (byte)result != 0;
+		return *(long*)optional != 0L;
 	}
 
 	/// <summary>
@@ -591,16 +580,7 @@ internal partial class Module7
 
 	internal static unsafe bool IsJsonIteratorNotEqual(Block8B132* _Left, Block8B132* _Right)
 	{
-		int result;
-		if (*(long*)_Left != *(long*)_Right)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return (byte)result != 0;
+		return *(long*)_Left != *(long*)_Right;
 	}
 
 	/// <summary>
@@ -670,16 +650,7 @@ internal partial class Module7
 
 	internal static unsafe bool IsMapIteratorEqual(Block8B27* _Left, Block8B27* _Right)
 	{
-		int result;
-		if (*(long*)_Left == *(long*)_Right)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return (byte)result != 0;
+		return *(long*)_Left == *(long*)_Right;
 	}
 
 	internal static unsafe Block8B27* CopyMapNodeToIterator(Block16B24* _Right, Block8B27* _Left)
@@ -846,16 +817,7 @@ internal partial class Module7
 
 	internal static unsafe bool HasActionHandleValue(ActionHandle* handle)
 	{
-		int result;
-		if (*(long*)handle != 0L)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return (byte)result != 0;
+		return *(long*)handle != 0L;
 	}
 
 	internal static unsafe void ClearActionHandle(ActionHandle* _Al)
@@ -909,17 +871,7 @@ internal partial class Module7
 
 	internal static unsafe bool HasOwnedPointerValue(StlOwnedPointer* _Left)
 	{
-		byte flag;
-		if (*(long*)_Left != 0L)
-		{
-			flag = 1;
-		}
-		else
-		{
-			flag = 0;
-		}
-		byte flag2 = flag;
-		return flag2 != 0;
+		return *(long*)_Left != 0L;
 	}
 
 	internal static unsafe char* GetOwnedPointer(StlOwnedPointer* pointer)
@@ -1001,7 +953,7 @@ internal partial class Module7
 	/// </summary>
 	internal static unsafe StdStringBase* AssignVectorHandleIfDifferent(StdStringBase* target, StdStringBase* _Right)
 	{
-		if ((nint)target == (nint)_Right)
+		if (target == _Right)
 		{
 			return target;
 		}
@@ -1026,7 +978,7 @@ internal partial class Module7
 	/// </summary>
 	internal static unsafe StdString* AssignVectorItemHandleIfDifferent(StdString* target, StdString* _Right)
 	{
-		if ((nint)target == (nint)_Right)
+		if (target == _Right)
 		{
 			return target;
 		}
@@ -1062,7 +1014,7 @@ internal partial class Module7
 		{
 			delete(value, 16uL);
 		}
-		return (void*)value;
+		return value;
 	}
 
 	internal static unsafe Block8B27* ConstructMapIterator(Block8B27* _Left, Block64B53* _Right, Block16B90* _Al)
@@ -1134,16 +1086,7 @@ internal partial class Module7
 
 	internal static unsafe bool HasDelegateHandleValue(DelegateHandle* handle)
 	{
-		int result;
-		if (*(long*)handle != 0L)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return (byte)result != 0;
+		return *(long*)handle != 0L;
 	}
 
 	internal static unsafe Block16B94* CastSetHandleToTreeBase(Block16B20* _This)
@@ -1240,16 +1183,7 @@ internal partial class Module7
 
 	internal static unsafe bool IsJsonIteratorEqual(Block8B132* _Left, Block8B132* _Right)
 	{
-		int result;
-		if (*(long*)_Left == *(long*)_Right)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return (byte)result != 0;
+		return *(long*)_Left == *(long*)_Right;
 	}
 
 	internal static unsafe Block8B132* ConstructJsonIterator(Block8B132* _Left, Autodesk.ADPDesktopSDK.JsonValue* _Parg, std._Container_base0* _Pvector)
