@@ -24,7 +24,7 @@ internal partial class Module7
 	internal static unsafe Base* CreateUserFacet(User* nodePtr)
 	{
 		User* facet = (User*)@new(32uL);
-		bool flag = false;
+		bool constructed = false;
 		User* result;
 		try
 		{
@@ -33,21 +33,21 @@ internal partial class Module7
 			if (facet != null)
 			{
 				result = rbt(facet, nodePtr);
-				// The flag must be set after rbt returns and before the return statement. If it
+				// constructed must be set after rbt returns and before the return statement. If it
 				// were set earlier, a throwing rbt would leak the 32-byte block. If it were never
 				// set, the finally block would free a block that is being returned.
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
 			// This is reached only when rbt threw. The block is freed with the same 32-byte size
 			// it was allocated with, and the exception keeps propagating.
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 32uL);
 			}
@@ -64,23 +64,23 @@ internal partial class Module7
 	internal static unsafe Base* CreateComponentFacet(Component* nodePtr)
 	{
 		Component* facet = (Component*)@new(32uL);
-		bool flag = false;
+		bool constructed = false;
 		Component* result;
 		try
 		{
 			if (facet != null)
 			{
 				result = rby(facet, nodePtr);
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 32uL);
 			}
@@ -123,23 +123,23 @@ internal partial class Module7
 	internal static unsafe Base* CreateComponentFacetAlt(int* param, void* nodePtr)
 	{
 		Component* facet = (Component*)@new(32uL);
-		bool flag = false;
+		bool constructed = false;
 		Component* result;
 		try
 		{
 			if (facet != null)
 			{
 				result = rby(facet);
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 32uL);
 			}
@@ -156,23 +156,23 @@ internal partial class Module7
 	internal static unsafe Base* CreateContentFacet(int* param, void* nodePtr)
 	{
 		Content* facet = (Content*)@new(40uL);
-		bool flag = false;
+		bool constructed = false;
 		Content* result;
 		try
 		{
 			if (facet != null)
 			{
 				result = qgb(facet);
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 40uL);
 			}
@@ -189,23 +189,23 @@ internal partial class Module7
 	internal static unsafe Base* CreateOperationFacet(int* param, void* nodePtr)
 	{
 		Operation* facet = (Operation*)@new(32uL);
-		bool flag = false;
+		bool constructed = false;
 		Operation* result;
 		try
 		{
 			if (facet != null)
 			{
 				result = rbe(facet);
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 32uL);
 			}
@@ -218,23 +218,23 @@ internal partial class Module7
 	internal static unsafe Base* CreateUserFacetAlt(int* param, void* nodePtr)
 	{
 		User* facet = (User*)@new(32uL);
-		bool flag = false;
+		bool constructed = false;
 		User* result;
 		try
 		{
 			if (facet != null)
 			{
 				result = rbt(facet);
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 32uL);
 			}
@@ -247,23 +247,23 @@ internal partial class Module7
 	internal static unsafe Base* CreateEntitlementFacet(int* param, void* nodePtr)
 	{
 		Entitlement* facet = (Entitlement*)@new(32uL);
-		bool flag = false;
+		bool constructed = false;
 		Entitlement* result;
 		try
 		{
 			if (facet != null)
 			{
 				result = rbj(facet);
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 32uL);
 			}
@@ -276,23 +276,23 @@ internal partial class Module7
 	internal static unsafe Base* CreateProductFacet(int* param, void* nodePtr)
 	{
 		Product* facet = (Product*)@new(32uL);
-		bool flag = false;
+		bool constructed = false;
 		Product* result;
 		try
 		{
 			if (facet != null)
 			{
 				result = rai(facet);
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 32uL);
 			}
@@ -305,23 +305,23 @@ internal partial class Module7
 	internal static unsafe Base* CreateDeviceFacet(int* param, void* nodePtr)
 	{
 		Device* facet = (Device*)@new(32uL);
-		bool flag = false;
+		bool constructed = false;
 		Device* result;
 		try
 		{
 			if (facet != null)
 			{
 				result = rbo(facet);
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 32uL);
 			}
@@ -334,23 +334,23 @@ internal partial class Module7
 	internal static unsafe Base* CreateGeoFacet(int* param, void* nodePtr)
 	{
 		FacetGeo* facet = (FacetGeo*)@new(32uL);
-		bool flag = false;
+		bool constructed = false;
 		FacetGeo* result;
 		try
 		{
 			if (facet != null)
 			{
 				result = ran(facet);
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 32uL);
 			}
@@ -363,23 +363,23 @@ internal partial class Module7
 	internal static unsafe Base* CreateHttpFacet(int* param, void* nodePtr)
 	{
 		FacetHttp* facet = (FacetHttp*)@new(32uL);
-		bool flag = false;
+		bool constructed = false;
 		FacetHttp* result;
 		try
 		{
 			if (facet != null)
 			{
 				result = rau(facet);
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 32uL);
 			}
@@ -392,23 +392,23 @@ internal partial class Module7
 	internal static unsafe Base* CreateBrowserFacet(int* param, void* nodePtr)
 	{
 		Browser* facet = (Browser*)@new(32uL);
-		bool flag = false;
+		bool constructed = false;
 		Browser* result;
 		try
 		{
 			if (facet != null)
 			{
 				result = raz(facet);
-				flag = true;
+				constructed = true;
 				return (Base*)result;
 			}
 
 			result = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(facet, 32uL);
 			}
