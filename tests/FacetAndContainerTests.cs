@@ -72,11 +72,11 @@ public unsafe class FacetAndContainerTests
         Block8B29 map;
         Module7.ConstructRangeIterator(&range, (Block48B55*)nodes, null);
         Module7.IncrementRangeIterator(Module7.IncrementRangeIterator(&range));
-        Assert.Equal((long)(nodes + 12), (long)Module7.GetRangeIteratorEnd(&range));
+        Assert.Equal((long)(nodes + 12), (long)Module7.GetRangeIteratorValue(&range));
         Module7.ConstructSetIterator(&set, (Block96B58*)nodes, null);
-        Assert.Equal((long)(nodes + 8), (long)Module7.GetSetIteratorEnd(Module7.AdvanceSetIterator(&set)));
+        Assert.Equal((long)(nodes + 8), (long)Module7.GetSetIteratorValue(Module7.AdvanceSetIterator(&set)));
         Module7.ConstructMapHandle(&map, (Block72B56*)(nodes + 4), null);
-        Assert.Equal((long)(nodes + 12), (long)Module7.GetMapHandleEnd(Module7.AdvanceMapHandle(&map)));
+        Assert.Equal((long)(nodes + 12), (long)Module7.GetMapHandleValue(Module7.AdvanceMapHandle(&map)));
         Module7.ConstructIteratorPair(&left, (Block48B55*)nodes, null);
         Module7.ConstructIteratorPair(&right, (Block48B55*)nodes, null);
         Assert.True(Module7.IsIteratorPairEqual(&left, &right) && !Module7.IsIteratorPairNotEqual(&left, &right));

@@ -478,11 +478,11 @@ internal partial class Module7
 	}
 
 	/// <summary>
-	/// The *End helpers read the node pointer stored in the first 8 bytes and add 32, which skips
+	/// The *Value helpers read the node pointer stored in the first 8 bytes and add 32, which skips
 	/// what the code treats as a 32-byte node header. For a node at 0x1000 the result is 0x1020.
 	/// The result is meaningful only when that stored pointer is non-null.
 	/// </summary>
-	internal static unsafe StlVectorValue* GetVectorIteratorEnd(Block8B49* _Right)
+	internal static unsafe StlVectorValue* GetVectorIteratorValue(Block8B49* _Right)
 	{
 		return (StlVectorValue*)(*(long*)_Right + 32L);
 	}
@@ -505,12 +505,12 @@ internal partial class Module7
 		return _Right;
 	}
 
-	internal static unsafe StlVectorValue* GetRangeIteratorEnd(Block8B84* _Right)
+	internal static unsafe StlVectorValue* GetRangeIteratorValue(Block8B84* _Right)
 	{
 		return (StlVectorValue*)(*(long*)_Right + 32L);
 	}
 
-	internal static unsafe StlVectorValue* GetAllocatorNodeEnd(Block8B79* _Right)
+	internal static unsafe StlVectorValue* GetAllocatorNodeValue(Block8B79* _Right)
 	{
 		return (StlVectorValue*)(*(long*)_Right + 32L);
 	}
@@ -618,12 +618,12 @@ internal partial class Module7
 		return _Unchecked;
 	}
 
-	internal static unsafe StlMapValue* GetMapHandleEnd(Block8B29* _Right)
+	internal static unsafe StlMapValue* GetMapHandleValue(Block8B29* _Right)
 	{
 		return (StlMapValue*)(*(long*)_Right + 32L);
 	}
 
-	internal static unsafe StlMapValue* GetSgVectorEnd(Block8B80* _Right)
+	internal static unsafe StlMapValue* GetMapNodeIteratorValue(Block8B80* _Right)
 	{
 		return (StlMapValue*)(*(long*)_Right + 32L);
 	}
@@ -670,7 +670,7 @@ internal partial class Module7
 		return _Right;
 	}
 
-	internal static unsafe StlSetValue* GetSetIteratorEnd(Block8B87* _Right)
+	internal static unsafe StlSetValue* GetSetIteratorValue(Block8B87* _Right)
 	{
 		return (StlSetValue*)(*(long*)_Right + 32L);
 	}
@@ -700,7 +700,7 @@ internal partial class Module7
 		rpz(holder);
 	}
 
-	internal static unsafe Autodesk.ADPDesktopSDK.ADPLibraryManager.ADPLibraryEntry* GetEntryListEnd(Block8B75* _Right)
+	internal static unsafe Autodesk.ADPDesktopSDK.ADPLibraryManager.ADPLibraryEntry* GetEntryListValue(Block8B75* _Right)
 	{
 		return (Autodesk.ADPDesktopSDK.ADPLibraryManager.ADPLibraryEntry*)(*(long*)_Right + 32L);
 	}
@@ -710,7 +710,7 @@ internal partial class Module7
 		sch((Block16B88*)_Al, (StdSharedCounter*)_Al);
 	}
 
-	internal static unsafe Autodesk.ADPDesktopSDK.ADPString* GetStringHandleEnd(Block8B76* _Right)
+	internal static unsafe Autodesk.ADPDesktopSDK.ADPString* GetStringHandleValue(Block8B76* _Right)
 	{
 		return (Autodesk.ADPDesktopSDK.ADPString*)(*(long*)_Right + 32L);
 	}
@@ -1070,9 +1070,9 @@ internal partial class Module7
 		return _Val;
 	}
 
-	internal static unsafe StlJsonRangeEnd* GetJsonRangeEnd(Block8B50* _Right)
+	internal static unsafe StlJsonRangeValue* GetJsonRangeValue(Block8B50* _Right)
 	{
-		return (StlJsonRangeEnd*)(*(long*)_Right + 32L);
+		return (StlJsonRangeValue*)(*(long*)_Right + 32L);
 	}
 
 	internal static unsafe bool IsJsonRangeHandleNotEqual(Block8B30* _Left, Block8B30* _Right)
@@ -1114,7 +1114,7 @@ internal partial class Module7
 		return false;
 	}
 
-	internal static unsafe StlVectorValue* GetIteratorPairEnd(Block8B28* _Right)
+	internal static unsafe StlVectorValue* GetIteratorPairValue(Block8B28* _Right)
 	{
 		return (StlVectorValue*)(*(long*)_Right + 32L);
 	}
@@ -1201,12 +1201,12 @@ internal partial class Module7
 		return false;
 	}
 
-	internal static unsafe StlMapValue* GetMapHandleEndAlt(Block8B29* _Right)
+	internal static unsafe StlMapValue* GetMapHandleValueAlt(Block8B29* _Right)
 	{
 		return (StlMapValue*)(*(long*)_Right + 32L);
 	}
 
-	internal static unsafe Block8B80* ConstructSgVectorBase(Block8B80* _Ret, Block72B56* _Pnode, Block16B93* _Plist)
+	internal static unsafe Block8B80* ConstructMapNodeIterator(Block8B80* _Ret, Block72B56* _Pnode, Block16B93* _Plist)
 	{
 		*(long*)_Ret = (long)_Pnode;
 		return _Ret;
@@ -1233,7 +1233,7 @@ internal partial class Module7
 		return (StdListAllocator*)_This;
 	}
 
-	internal static unsafe StlSetValue* GetSetNodeHandleEnd(Block8B82* _Right)
+	internal static unsafe StlSetValue* GetSetNodeHandleValue(Block8B82* _Right)
 	{
 		return (StlSetValue*)(*(long*)_Right + 32L);
 	}
@@ -1275,7 +1275,7 @@ internal partial class Module7
 		return iterator;
 	}
 
-	internal static unsafe Autodesk.ADPDesktopSDK.ADPLibraryManager.ADPLibraryEntry* GetEntryIteratorEnd(Block8B25* _Right)
+	internal static unsafe Autodesk.ADPDesktopSDK.ADPLibraryManager.ADPLibraryEntry* GetEntryIteratorValue(Block8B25* _Right)
 	{
 		return (Autodesk.ADPDesktopSDK.ADPLibraryManager.ADPLibraryEntry*)(*(long*)_Right + 32L);
 	}

@@ -71,7 +71,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StlDequeHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StlIteratorCounter { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StlJsonArrayBase { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StlJsonRangeEnd { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StlJsonRangeValue { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StlJsonValueList { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StlListHead { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StlListNodeTag { }
