@@ -22,7 +22,7 @@ public unsafe class JsonTests
         Assert.True(Module7.HasJsonMember(&a, (ADPString*)&keyImpl));
         Assert.True(Module7.ContainsKey(*(JsonValueImpl**)&a, (StdString*)&keyText));
         Assert.False(Module7.IsJsonObject(&a));
-        Assert.Equal(2, Module7.ParseJsonRange(&a, 1, 2));
+        Assert.Equal(2, Module7.RemoveJsonRange(&a, 1, 2));
         Assert.Equal(0, Module7.CompareJsonValues(Module7.GetJsonElement(&a, 1), &five));
 
         Module7.CopyJsonValue(&c, &a);
@@ -75,7 +75,7 @@ public unsafe class JsonTests
         JsonValue a = default, one = Number(1);
         long keyText = Text("key"), keyImpl = (long)&keyText;
         Module7.InsertJsonValue(&a, &one, 0, false);
-        Assert.Equal(1, Module7.ParseJsonRange(&a, 0, 5));
+        Assert.Equal(1, Module7.RemoveJsonRange(&a, 0, 5));
         Assert.Equal(0L, *(long*)&a);
 
         Module7.GetJsonElement(&a, -1);
@@ -85,7 +85,7 @@ public unsafe class JsonTests
 
         // A value of size 1 stays.
         Assert.False(Module7.HasJsonMember(&one, (ADPString*)&keyImpl));
-        Assert.Equal(0, Module7.ParseJsonRange(&one, 0, 1));
+        Assert.Equal(0, Module7.RemoveJsonRange(&one, 0, 1));
         Assert.NotEqual(0L, *(long*)&one);
     }
 

@@ -97,9 +97,9 @@ public unsafe class ServiceTests
         Assert.Equal(0L, *(long*)closed);
         Module7.CloseMutex(closed);
         StdMutex* kept = NewMutex();
-        Module7.ReleaseMutex(kept, 0);
+        Module7.DestroyMutex(kept, 0);
         Assert.False(WasFreed(kept, 0x18));
-        Module7.ReleaseMutex(kept, 1);
+        Module7.DestroyMutex(kept, 1);
         Assert.True(WasFreed(kept, 0x18));
     }
 

@@ -779,7 +779,7 @@ internal unsafe partial class Module7
     /// Same cleanup as HasJsonMember: a value left with size 0 goes back to the null slot. An empty
     /// value returns 0.
     /// </summary>
-    internal static int ParseJsonRange(Autodesk.ADPDesktopSDK.JsonValue* a, int startPos, int count)
+    internal static int RemoveJsonRange(Autodesk.ADPDesktopSDK.JsonValue* a, int startPos, int count)
     {
         ulong jsonValueImplPtr;
         ulong jsonValueImplPtr_1;
@@ -973,7 +973,7 @@ internal unsafe partial class Module7
     /// <summary>
     /// Bit 1 of flags frees the 0x18-byte block after the handle is closed.
     /// </summary>
-    internal static void* ReleaseMutex(Autodesk.ADPDesktopSDK.StdMutex* a, uint flags)
+    internal static void* DestroyMutex(Autodesk.ADPDesktopSDK.StdMutex* a, uint flags)
     {
         ulong hObject;
 
