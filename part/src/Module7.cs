@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using System.Threading;
 
 internal unsafe partial class Module7
 {
@@ -237,7 +238,7 @@ internal unsafe partial class Module7
         if (cyv < 0)
         {
             cyv = 0;
-            if (qsr(-1))
+            if (qsr(Timeout.Infinite))
             {
                 cyv = 1;
             }
@@ -269,7 +270,7 @@ internal unsafe partial class Module7
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool LockMutex(Autodesk.ADPDesktopSDK.StdMutex* a)
     {
-        return qta(a, -1);
+        return qta(a, Timeout.Infinite);
     }
 
     internal static sbyte ToLowerByte(Autodesk.ADPDesktopSDK.gq.__l2.nf* a, sbyte c)
@@ -1003,7 +1004,7 @@ internal unsafe partial class Module7
         {
             return false;
         }
-        return qta(mutex, -1);
+        return qta(mutex, Timeout.Infinite);
     }
 
     /// <summary>
