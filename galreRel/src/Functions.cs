@@ -10,7 +10,7 @@ namespace galreRel
     {
         public static bool ShowMyTab(Object selObj)
         {
-            Autodesk.AutoCAD.Windows.Data.Selection MyRibbonSelection = (Autodesk.AutoCAD.Windows.Data.Selection)selObj as Autodesk.AutoCAD.Windows.Data.Selection;
+            Autodesk.AutoCAD.Windows.Data.Selection MyRibbonSelection = (Autodesk.AutoCAD.Windows.Data.Selection)selObj;
             // An empty selection hides the tab, so the loop never runs with nothing selected.
             if (MyRibbonSelection.Count < 1)
             {
